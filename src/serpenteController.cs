@@ -592,7 +592,7 @@ public class serpenteController : MonoBehaviour {
 			triangolo.GetComponent<triangoloController>().controllaIlPersonaggioIntrappolato();
 		}
 
-		if(WorldGenerator.BUBBLE_MODE == WorldGenerator.BUBBLE_MODE_DYNAMIC){
+		if(WorldGenerator.CELL_MODE == WorldGenerator.BUBBLE_MODE_DYNAMIC){
 			//attivo come minimo la fisica di base del tessuto
 			GetComponent<Rigidbody>().isKinematic = false;
 			// Mass grows with the area. For example, area 237 gives mass 2.37.
