@@ -32,6 +32,16 @@ public class LevelTests
 	}
 
 	[Fact]
+	public void HighDifficultyGivesFortySecondsAndSlowSpeedHalfTime()
+	{
+		Play.Begin();
+		Play.Run("click Settings", "click Game speed:", "click Difficulty:", "click < Back");
+		Play.Run("click Play", "click > Proceed", "click > Start new game");
+		Assert.Equal(0.5f, Time.timeScale);
+		Assert.Contains("time 39.0", Play.Run("wait 1"));
+	}
+
+	[Fact]
 	public void MapCameraStandsAboveThePlayer()
 	{
 		Play.NewGame();

@@ -17,7 +17,7 @@ namespace UnityEngine
 		public static int width = 800, height = 480;
 	}
 
-	public enum TouchPhase { Began, Moved, Ended }
+	public enum TouchPhase { Began, Moved }
 
 	public struct Touch
 	{
