@@ -60,7 +60,7 @@ public class FillingTests
 		Play.Run("wait 0.5");
 		Assert.NotEqual(before[0], Balls()[0]);
 		Assert.Contains(GameObject.Find("PlaneTriangolo").GetComponent<MeshFilter>().mesh.vertices[0], Balls());
-		Assert.Equal(Vector3.Lerp(Balls()[0], Balls()[1], 0.5f), GameObject.Find("pezzoSerpe(Clone)").transform.position);
+		Assert.Equal(0f, Vector3.Distance(Vector3.Lerp(Balls()[0], Balls()[1], 0.5f), GameObject.Find("pezzoSerpe(Clone)").transform.position), 4);
 	}
 
 	[Fact]

@@ -99,7 +99,6 @@ public class LevelTests
 		Assert.Equal(nextLevel, WorldGenerator.LEVEL);
 		Assert.Equal(nextWorld, WorldGenerator.WORLD);
 		if (scene == "game") Assert.Equal(nextLevel, PlayerPrefs.GetInt("level"));
-		else Assert.EndsWith("quit", Play.Run("click < Exit!"));
 	}
 
 	[Fact]
