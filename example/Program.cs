@@ -95,7 +95,7 @@ public static class Program
 	static void Press(Touch touch)
 	{
 		Input.touches = new[] { touch };
-		Frames(1);
+		Engine.Frame();
 		Input.touches = new Touch[0];
 		Frames(1);
 	}
