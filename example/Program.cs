@@ -130,6 +130,8 @@ public static class Program
 		if (Engine.scroll.HasValue) lines.Add(string.Format(CultureInfo.InvariantCulture, "scroll: {0:0.##}, {1:0.##}", Engine.scroll.Value.x, Engine.scroll.Value.y));
 		if (Engine.played.Count > 0) lines.Add("sounds: " + string.Join(", ", Engine.played));
 		Engine.played.Clear();
+		if (Engine.errors.Count > 0) lines.Add("errors: " + string.Join(", ", Engine.errors));
+		Engine.errors.Clear();
 		List<string> music = new List<string>();
 		List<string> names = new List<string>();
 		Dictionary<string, int> counts = new Dictionary<string, int>();

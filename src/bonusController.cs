@@ -36,6 +36,7 @@ public class bonusController : MonoBehaviour {
 				creaCerchioEsploso(Quaternion.Euler(Vector3.left*90), 20, new Color(0.15f,0.4f,0.4f));
 				suona();
 				Destroy(this.gameObject);
+				break;
 			}
 
 		}

@@ -47,6 +47,7 @@ public class bonusDisinfettaController : MonoBehaviour {
 				creaPallaDisinfettante();
 				suona();
 				Destroy(this.gameObject);
+				break;
 			}
 			
 		}

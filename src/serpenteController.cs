@@ -602,7 +602,7 @@ public class serpenteController : MonoBehaviour {
 			rigidbody.useGravity = true;
 
 			//riblocco come prima
-			rigidbody.constraints = RigidbodyConstraints.FreezePositionY;
+			rigidbody.constraints |= RigidbodyConstraints.FreezePositionY;
 		}else{
 			GetComponent<Rigidbody>().isKinematic = true;
 		}

@@ -54,7 +54,7 @@ public class startGUI: MonoBehaviour
 				
 		if (levelTest!=0)
 		{
-			
+			primaVolta=false;
 		}
 		else
 		{
@@ -90,6 +90,7 @@ public class startGUI: MonoBehaviour
 		{
 			Vector3 pos = go.transform.position;
 			pos.y=8;
+			go.transform.position = pos;
 		}
 		cambiaLuce();
 		
@@ -133,8 +134,8 @@ public class startGUI: MonoBehaviour
 	{
 		if(this.homePage)
 		{
-			// Returning home resets the scroll and the help-seen flag, so the next Play shows help
-			// again first.
+			// Returning home resets the scroll and the help-seen flag, so on a first run the next Play
+			// shows help again first.
 			primoHelpVisto = false;
 			scrollposition=new Vector2(0,0);
 			GUILayout.BeginArea(new Rect((10), 10 , Screen.width/4 , Screen.height ));
@@ -245,7 +246,7 @@ public class startGUI: MonoBehaviour
 		
 		if(this.play)
 		{
-			// primaVolta is set in Start and never cleared here. Play therefore first diverts to
+			// primaVolta stays set in Start only when no level is saved. Play then first diverts to
 			// help, and its Proceed button sets primoHelpVisto and comes back here.
 			if(primaVolta && !primoHelpVisto)
 			{
@@ -312,7 +313,7 @@ public class startGUI: MonoBehaviour
 			}
 			
 			//CAricamento livello
-			if(this.continuaLaPArtita && (!primaVolta || primoHelpVisto) || !this.continuaLaPArtita && confermaRicominciaGioco)
+			else if(this.continuaLaPArtita && (!primaVolta || primoHelpVisto) || !this.continuaLaPArtita && confermaRicominciaGioco)
 			{
 				// Reached when continuing after help has been handled, or when a new game is
 				// confirmed.

@@ -55,6 +55,7 @@ public class FillingTests
 		serpenteController bubble = GameObject.Find("tessuto0").GetComponent<serpenteController>();
 		Assert.True(bubble.induritoTutto);
 		Assert.False(bubble.rigidbody.isKinematic);
+		Assert.Equal(RigidbodyConstraints.FreezeRotationX | RigidbodyConstraints.FreezeRotationY | RigidbodyConstraints.FreezePositionY, bubble.rigidbody.constraints);
 		Assert.False(GameObject.Find("pezzoSerpe(Clone)").collider.isTrigger);
 		List<Vector3> before = Balls();
 		Play.Run("wait 0.5");

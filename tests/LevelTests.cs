@@ -7,9 +7,10 @@ public class LevelTests
 	public void NewGameStartsLevelOneWorldOneAndSavesIt()
 	{
 		Play.Begin(3, 2);
-		Play.Run("click Play", "click > Proceed");
+		Assert.Contains("[> Start new game]", Play.Run("click Play"));
 		string game = Play.Run("click > Start new game");
 		Assert.Contains("scene: game", game);
+		Assert.DoesNotContain("errors:", game);
 		Assert.Contains("Loading...", game);
 		Assert.Contains("level 1 | world 1", game);
 		Assert.Equal(1, PlayerPrefs.GetInt("level"));
@@ -21,8 +22,8 @@ public class LevelTests
 	public void ContinueLoadsTheSavedLevelWithItsGroundAndMusic()
 	{
 		Play.Begin(2, 2);
-		Play.Run("click Continue");
-		string game = Play.Run("click > Proceed");
+		string game = Play.Run("click Continue");
+		Assert.DoesNotContain("errors:", game);
 		Assert.Contains("level 2 | world 2 | ground terreno_mondo2", game);
 		Assert.Contains("music: musica_mondo2", game);
 		Material ground = GameObject.Find("terreno").renderer.material;
@@ -93,7 +94,7 @@ public class LevelTests
 	public void FilledLevelGoesOn(int level, int world, string scene, int nextLevel, int nextWorld)
 	{
 		Play.Begin(level, world);
-		Play.Run("click Continue", "click > Proceed");
+		Play.Run("click Continue");
 		gameLogicController.areaRiempita = 100;
 		Assert.Contains("scene: " + scene, Play.Run("wait 0.02"));
 		Assert.Equal(nextLevel, WorldGenerator.LEVEL);

@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine: immediate-mode GUI. Nothing is drawn; the texts of labels and
 // buttons and the scroll position are recorded for the host, and a button is pressed when the host
-// clicks its text.
+// clicks its text. Areas and groups are counted, so that the engine reports Begin and End calls
+// that do not pair up.
 namespace UnityEngine
 {
 	public class Font : Object { }
@@ -42,18 +43,20 @@ namespace UnityEngine
 			return true;
 		}
 
-		public static void BeginArea(Rect area) { }
-		public static void EndArea() { }
-		public static void BeginVertical() { }
-		public static void EndVertical() { }
+		internal static int open;
+		public static void BeginArea(Rect area) { open++; }
+		public static void EndArea() { open--; }
+		public static void BeginVertical() { open++; }
+		public static void EndVertical() { open--; }
 
 		public static Vector2 BeginScrollView(Vector2 position, params GUILayoutOption[] options)
 		{
 			Engine.scroll = position;
+			open++;
 			return position;
 		}
 
-		public static void EndScrollView() { }
+		public static void EndScrollView() { open--; }
 		public static GUILayoutOption Width(float width) { return new GUILayoutOption(); }
 		public static GUILayoutOption Height(float height) { return new GUILayoutOption(); }
 	}
