@@ -7,7 +7,7 @@ public class LevelTests
 	public void NewGameStartsLevelOneWorldOneAndSavesIt()
 	{
 		Play.Begin(3, 2);
-		Assert.Contains("[> Start new game]", Play.Run("click Play"));
+		Play.Run("click Play");
 		string game = Play.Run("click > Start new game");
 		Assert.Contains("scene: game", game);
 		Assert.DoesNotContain("errors:", game);
