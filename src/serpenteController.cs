@@ -376,7 +376,7 @@ public class serpenteController : MonoBehaviour {
 		//per ogni identita' di biodiversita ho registrato nel controllore le coordinate di punti 
 		for(i=0; i<numeroPalle; i++){
 			//converto in oggetti Pointf le informazioni in mio possesso e le aggiungo alla lista
-			listaPoligono.Add(new PointF((float)((Vector3)vertici[i]).x, (float)((Vector3)vertici[i]).z));
+			listaPoligono.Add(new PointF(((Vector3)vertici[i]).x, ((Vector3)vertici[i]).z));
 		}
 
 		Polygon pol = new Polygon (listaPoligono);
@@ -431,7 +431,7 @@ public class serpenteController : MonoBehaviour {
 		for (int i = 0; i < 3; i++)
 		{
 			//calcolo i vertici in base alla posizione del centro del poligono
-			vertices[i] = new Vector3((float) listaPunti[i].X, 6.5f, (float) listaPunti[i].Y);
+			vertices[i] = new Vector3(listaPunti[i].X, 6.5f, listaPunti[i].Y);
 		}
 
 		//associo i vertici ai relativi collegamenti
@@ -447,7 +447,7 @@ public class serpenteController : MonoBehaviour {
 		//devo creare dei proportion mapping ovvero parametric mapping per poter creare le uvs come
 		//proporzioni tra uno spazio continuo e discreto
 		uvs[0] = new Vector2(0, 0);
-		uvs[1] = new Vector2((float)0.5,(float) 0.5);
+		uvs[1] = new Vector2(0.5f, 0.5f);
 		uvs[2] = new Vector2(1, 1);
 
 		mesh.uv = uvs;
@@ -472,12 +472,12 @@ public class serpenteController : MonoBehaviour {
 		for (int i = 0; i < 3; i++)
 		{
 			//calcolo i vertici in base alla posizione del centro del poligono
-			vertices[i] = new Vector3((float) listaPunti[i].X, 6.5f, (float) listaPunti[i].Y);
+			vertices[i] = new Vector3(listaPunti[i].X, 6.5f, listaPunti[i].Y);
 		}
 		for (int i = 3; i < 6; i++)
 		{
 			//calcolo i vertici in base alla posizione del centro del poligono
-			vertices[i] = new Vector3((float) listaPunti[i-3].X, 6.3f, (float) listaPunti[i-3].Y);
+			vertices[i] = new Vector3(listaPunti[i-3].X, 6.3f, listaPunti[i-3].Y);
 		}
 		//associo i vertici ai relativi collegamenti
 		mesh.vertices = vertices;
@@ -492,10 +492,10 @@ public class serpenteController : MonoBehaviour {
 		//devo creare dei proportion mapping ovvero parametric mapping per poter creare le uvs come
 		//proporzioni tra uno spazio continuo e discreto
 		uvs[0] = new Vector2(0, 0);
-		uvs[1] = new Vector2((float)0,(float) 1);
-		uvs[2] = new Vector2((float)1, (float)1);
-		uvs[3] = new Vector2((float)1, 0);
-		uvs[4] = new Vector2((float)1, (float)1);
+		uvs[1] = new Vector2(0, 1);
+		uvs[2] = new Vector2(1, 1);
+		uvs[3] = new Vector2(1, 0);
+		uvs[4] = new Vector2(1, 1);
 		
 		mesh.uv = uvs;
 		

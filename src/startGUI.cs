@@ -72,12 +72,12 @@ public class startGUI: MonoBehaviour
 		Time.timeScale = 0.5f;
 		
 		// A 480-pixel-wide screen gives 0.6, which makes home text 24 points and other screens 18.
-		rapportoDiRisoluzione = (float)Screen.width/(float)riferimentoResX;
+		rapportoDiRisoluzione = (float)Screen.width/riferimentoResX;
 		
 		this.font_size =(int)(40 *  rapportoDiRisoluzione);
 		  this.stile.font=this.carattere;
 		stile.normal.textColor = Color.yellow;
-		  stile.fontSize=(int)(this.font_size);
+		  stile.fontSize=this.font_size;
 		  RectOffset stileMargin_btn = new RectOffset();
 		  stileMargin_btn.top=5;
 		  stileMargin_btn.bottom=5;
@@ -106,7 +106,7 @@ public class startGUI: MonoBehaviour
 			 // Recomputed every frame because OnGUI changes the flags. The home page uses a base
 			 // of 40 and other screens 30.
 			 font_size =(int)(40 *  rapportoDiRisoluzione);
-			stile.fontSize=(int)(this.font_size);
+			stile.fontSize=this.font_size;
 			
 			// Both objects must exist in the scene. Find returns null otherwise, and reading
 			// renderer then throws.
@@ -118,7 +118,7 @@ public class startGUI: MonoBehaviour
 		{
 			
 			font_size =(int)(30 *  rapportoDiRisoluzione);
-			stile.fontSize=(int)(this.font_size);
+			stile.fontSize=this.font_size;
 			
 			
 			GameObject.Find("oggetto_sigla").renderer.enabled=false;
