@@ -246,14 +246,11 @@ public class finalGUI : MonoBehaviour {
 			GUILayout.EndScrollView();
 
 			//Pagina di scrolling
-			Vector2 touch;
 			// Same bounds as the scroll view. Touch y counts from the bottom of the screen, hence
 			// the Screen.height - y flip below.
 			Rect schermo = new Rect(10,10,Screen.width-20,(Screen.height-font_size-20));
 			//gestione dei movimenti(in base ad un evento di touch sul dispositivo)
 			foreach(Touch contact in Input.touches){
-				//Mi salvo il punto di interazione
-				touch = contact.position; touch.x = contact.position.x; touch.y = contact.position.y;
 				//Se il punto è dentro ai margini della pagina e sto trascinando dito sullo schermo
 				if(schermo.Contains(new Vector2(contact.position.x,Screen.height - contact.position.y)) && contact.phase == TouchPhase.Moved){
 					//Muovo le coordinate su cui dovrà scrollare sulle x seguendo la direzione
@@ -291,10 +288,8 @@ public class finalGUI : MonoBehaviour {
 			GUILayout.Label("Graphics: Marco Bianchi",stile);
 			GUILayout.Label("Music: Various artists",stile);
 			GUILayout.EndScrollView();
-			Vector2 touch;
 			Rect schermo = new Rect(10,10,Screen.width-20,(Screen.height-font_size-20));
 			foreach(Touch contact in Input.touches){
-				touch = contact.position; touch.x = contact.position.x; touch.y = contact.position.y;
 				if(schermo.Contains(new Vector2(contact.position.x,Screen.height - contact.position.y)) && contact.phase == TouchPhase.Moved){
 					scrollposition.x = scrollposition.x - contact.deltaPosition.x/3;
 					scrollposition.y = scrollposition.y + contact.deltaPosition.y/3;

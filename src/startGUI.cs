@@ -524,11 +524,7 @@ if (GUILayout.Button(("Cells:"), stile)){
 				// hence Screen.height minus y. A 30-pixel drag scrolls 10.
 				Rect page = new Rect(10 , 10, Screen.width-20 , Screen.height - this.font_size - 20);
 				
-				Vector2 moveFinalPos;
 				for (int i = 0; i < Input.touchCount; ++i) {
-					Vector2 under=Input.touches[i].position;
-					moveFinalPos.x=under.x ;
-					moveFinalPos.y=under.y;
 					if (page.Contains(new Vector2(Input.touches[i].position.x,(Screen.height - Input.touches[i].position.y))) ) {
 
 					touchmove = Input.touches[i];	
@@ -607,11 +603,7 @@ if (GUILayout.Button(("Cells:"), stile)){
 				Touch touchmove;
 				Rect page = new Rect(10 , 10, Screen.width-20 , Screen.height - this.font_size - 20);
 				
-				Vector2 moveFinalPos;
 				for (int i = 0; i < Input.touchCount; ++i) {
-					Vector2 under=Input.touches[i].position;
-					moveFinalPos.x=under.x ;
-					moveFinalPos.y=under.y;
 					if (page.Contains(new Vector2(Input.touches[i].position.x,(Screen.height - Input.touches[i].position.y))) ) {
 
 					touchmove = Input.touches[i];	

@@ -167,9 +167,7 @@ public class triangoloController : MonoBehaviour
 		if(personaggio != null)
 		{
 		
-		Vector3 posizioneCentroGioco = personaggio.transform.position;
-		
-		PointF personaggioPos = new PointF(posizioneCentroGioco.x,personaggio.transform.position.z );
+		PointF personaggioPos = new PointF(personaggio.transform.position.x,personaggio.transform.position.z );
 		PointF[] vertiVe = new PointF[3];
 		
 		for(int i = 0; i < 3; i++)
