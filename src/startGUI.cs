@@ -436,7 +436,6 @@ if (GUILayout.Button(("Cells:"), stile)){
 			ArrayList campo = new ArrayList();
 			ArrayList velocita = new ArrayList();
 			ArrayList precisione = new ArrayList();
-			ArrayList fisica = new ArrayList();
 			ArrayList cel = new ArrayList();
 			
 			campo.Add("Map");
@@ -448,9 +447,6 @@ if (GUILayout.Button(("Cells:"), stile)){
 			
 			velocita.Add("Normal");
 			velocita.Add("Slow");
-			
-			fisica.Add("Fixed");
-			fisica.Add("Dynamic");
 			
 			cel.Add("Fixed");
 			cel.Add("Dynamic");
