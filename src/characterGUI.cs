@@ -14,7 +14,7 @@ public class characterGUI : MonoBehaviour {
 	public Font carattere;
 	private GUIStyle stile = new GUIStyle();
 	//le risoluzioni di riferimento dei vari device per i quali ho creato il gioco
-	private int riferimentoResX=800, riferimentoResy=480;
+	private int riferimentoResX=800, riferimentoResY=480;
 	//oggetti di gioco utili
 	private Camera camera;
 	private GameObject personaggio;

@@ -14,12 +14,12 @@ public class finalGUI : MonoBehaviour {
 
 	public Font carattere;
 	//le risoluzioni di riferimento dei vari device per i quali ho creato il gioco
-	private int riferimentoResX = 800 , riferimentoResy = 480;
+	private int riferimentoResX = 800 , riferimentoResY = 480;
 
 	//varie selezioni di pannello(le varie pagine del sito)
 	public bool homePage,play,help,about,Exit,settings;
 	//variabile per il proseguimento della partita
-	private bool continuaLaPArtita;
+	private bool continuaLaPartita;
 
 
 	//variabile sroller delle pagine
@@ -39,7 +39,7 @@ public class finalGUI : MonoBehaviour {
 		about = true;
 		Exit = false;
 		settings = false;
-		continuaLaPArtita = false;
+		continuaLaPartita = false;
 		//Stabilisco il tempo di gioco normale
 		Time.timeScale = 1;
 		//inizializzo la dimensione 
@@ -100,7 +100,7 @@ public class finalGUI : MonoBehaviour {
 				about = false;
 				Exit = false;
 				settings = false;
-				continuaLaPArtita = true;
+				continuaLaPartita = true;
 			}
 			if(GUILayout.Button("Settings",stile)) {
 				homePage = false;
@@ -149,7 +149,7 @@ public class finalGUI : MonoBehaviour {
 			GUILayout.EndVertical();
 			GUILayout.EndArea();
 			//Se ho cliccato continua carico la partita
-			if(continuaLaPArtita){
+			if(continuaLaPartita){
 				// OnGUI runs more than once per frame, so while play stays true these calls can
 				// repeat until the new scene takes over.
 				WorldGenerator.loadGame();

@@ -381,10 +381,10 @@ public class serpenteController : MonoBehaviour {
 
 		Polygon pol = new Polygon (listaPoligono);
 		//uso la libreria per ritoranare l'insieme dei triangoli necessari per ricosturire la mesh che riempira' il poligono stesso
-		List<PointF []> mylist = Triangulation2D.Triangulate (pol);
+		List<PointF []> listaTriangoli = Triangulation2D.Triangulate (pol);
 
 		//calcolo le posizioni mondiali effettive per costruire i triangoli
-		for(int j=0; j<mylist.Count; j++){
+		for(int j=0; j<listaTriangoli.Count; j++){
 			//ritorno le informazioni per creare un oggetto Plane che andra' a renderizzare nel mondo - esattamente uno per ogni triangolo
 			GameObject c = new GameObject("PlaneTriangolo");
 
@@ -393,7 +393,7 @@ public class serpenteController : MonoBehaviour {
 			
 			//Qui un lui mette diversi componenti indispensabili per lo scopo di renderizzare
 			var mesh = (MeshFilter)c.AddComponent(typeof(MeshFilter));
-			mesh.mesh = CreaTriangolo(mylist[j]);
+			mesh.mesh = CreaTriangolo(listaTriangoli[j]);
 			
 			var meshRenderer = c.AddComponent(typeof(MeshRenderer)) as MeshRenderer;
 			meshRenderer.active = true;
@@ -520,14 +520,14 @@ public class serpenteController : MonoBehaviour {
 	 * Calcolo l'area del poligono-tessuto con vertici presi dalle palline
 	 * 
 	 */
-	private float GetPolygonArea(PointF[] ploygon)
+	private float GetPolygonArea(PointF[] polygon)
 	{
-		float S = ploygon[0].Y * (ploygon[ploygon.Length - 1].X - ploygon[1].X);
+		float S = polygon[0].Y * (polygon[polygon.Length - 1].X - polygon[1].X);
 
 		//algoritmo varzar - gauss
-		for (int i = 1; i < ploygon.Length; i++)
+		for (int i = 1; i < polygon.Length; i++)
 		{
-			S += ploygon[i].Y * (ploygon[i - 1].X - ploygon[(i + 1) % ploygon.Length].X);
+			S += polygon[i].Y * (polygon[i - 1].X - polygon[(i + 1) % polygon.Length].X);
 		}
 		return Mathf.Abs(S / 2);
 	}

@@ -12,7 +12,7 @@ public class startGUI: MonoBehaviour
 	/// 80-point text on the home page.
 	/// </summary>
 	int riferimentoResX = 800;
-	int riferimentoResy = 480;
+	int riferimentoResY = 480;
 	
 	int font_size;
 	float rapportoDiRisoluzione;
@@ -26,7 +26,7 @@ public class startGUI: MonoBehaviour
 	public bool Exit;
 	public bool  settings;
 			
-	private bool continuaLaPArtita;	
+	private bool continuaLaPartita;	
 	private GUIStyle stile =new GUIStyle();
 	private Vector2 scrollposition;
 	private bool confermaRicominciaGioco;
@@ -64,7 +64,7 @@ public class startGUI: MonoBehaviour
 		
 		   
 		   	
-	this.continuaLaPArtita =false;
+	this.continuaLaPartita =false;
 		
 		confermaRicominciaGioco = false;
 		// The menu runs at half scaled time, which also halves Time.time and Time.deltaTime for
@@ -163,7 +163,7 @@ public class startGUI: MonoBehaviour
 				{
 					cambiaLuce();
 					// Continuing skips the new-game warning and goes straight to loading.
-					continuaLaPArtita=true;
+					continuaLaPartita=true;
 					this.homePage=false;
 					this.play =true;
 					this.help=false;
@@ -261,7 +261,7 @@ public class startGUI: MonoBehaviour
 			
 			// Starting over needs confirmation because the warning says the saved game is lost. It
 			// stays shown until Start new game is pressed.
-			if(!this.continuaLaPArtita && !confermaRicominciaGioco)
+			if(!this.continuaLaPartita && !confermaRicominciaGioco)
 			{
 				
 
@@ -313,7 +313,7 @@ public class startGUI: MonoBehaviour
 			}
 			
 			//CAricamento livello
-			else if(this.continuaLaPArtita && (!primaVolta || primoHelpVisto) || !this.continuaLaPArtita && confermaRicominciaGioco)
+			else if(this.continuaLaPartita && (!primaVolta || primoHelpVisto) || !this.continuaLaPartita && confermaRicominciaGioco)
 			{
 				// Reached when continuing after help has been handled, or when a new game is
 				// confirmed.
@@ -330,7 +330,7 @@ public class startGUI: MonoBehaviour
 		        // Defaults are set before loadGame, so a new game always starts at level 1, world
 		        // 1.
 		        WorldGenerator.WORLD = 1;
-		        if(continuaLaPArtita)
+		        if(continuaLaPartita)
         	  	 	WorldGenerator.loadGame();
 				
 				Application.LoadLevel("game");		

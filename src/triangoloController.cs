@@ -168,20 +168,20 @@ public class triangoloController : MonoBehaviour
 		{
 		
 		PointF personaggioPos = new PointF(personaggio.transform.position.x,personaggio.transform.position.z );
-		PointF[] vertiVe = new PointF[3];
+		PointF[] vertici = new PointF[3];
 		
 		for(int i = 0; i < 3; i++)
 		{
 			
-			vertiVe[i].X = GetComponent<MeshFilter>().mesh.vertices[i].x;
+			vertici[i].X = GetComponent<MeshFilter>().mesh.vertices[i].x;
 			
-			vertiVe[i].Y = GetComponent<MeshFilter>().mesh.vertices[i].z;
+			vertici[i].Y = GetComponent<MeshFilter>().mesh.vertices[i].z;
 			
 			
 			
 		}
 		
-		if(Triangulation2D.PointInTriangle(personaggioPos , vertiVe[0] ,  vertiVe[1] , vertiVe[2]) && padre != null)
+		if(Triangulation2D.PointInTriangle(personaggioPos , vertici[0] ,  vertici[1] , vertici[2]) && padre != null)
 		{
 			
 			this.padre.GetComponent<serpenteController>().distruggitiTutto();
