@@ -168,8 +168,8 @@ public class finalGUI : MonoBehaviour {
 				// 1, so values must stay in 1..2.
 				WorldGenerator.CAMERA_MODE = WorldGenerator.CAMERA_MODE+1;
 				//Lo resetto se supero i limiti consentiti
-				if(WorldGenerator.CAMERA_MODE>2){
-					WorldGenerator.CAMERA_MODE=1;
+				if(WorldGenerator.CAMERA_MODE>WorldGenerator.CAMERA_MODE_DYNAMIC){
+					WorldGenerator.CAMERA_MODE=WorldGenerator.CAMERA_MODE_FIXED;
 				}
 			}
 			if(GUILayout.Button("Game speed:",stile)) {

@@ -364,10 +364,10 @@ if (GUILayout.Button(("Camera mode:"), stile)){
 					// so the value must stay in 1..3 or the lookup throws.
 					WorldGenerator.CAMERA_MODE++;
 					
-					if(WorldGenerator.CAMERA_MODE > 3)
+					if(WorldGenerator.CAMERA_MODE > WorldGenerator.CAMERA_MODE_TOP)
 					{
 						
-						WorldGenerator.CAMERA_MODE = 1;
+						WorldGenerator.CAMERA_MODE = WorldGenerator.CAMERA_MODE_FIXED;
 					}
 		        }
 				
