@@ -41,7 +41,7 @@ public class characterGUI : MonoBehaviour {
 		
 		//carico la camera
 		camera = GameObject.Find("Main Camera").camera;
-		//Prendo il personaggio such that questa scritta si attacchi ad esso
+		//Prendo il personaggio in modo che questa scritta si attacchi ad esso
 		personaggio = GameObject.Find("Main Sphere");
 		tempo_colore = 0;
 		durataColore = 0.5f;

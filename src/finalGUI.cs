@@ -44,7 +44,7 @@ public class finalGUI : MonoBehaviour {
 		Time.timeScale = 1;
 		//inizializzo la dimensione 
 		rapportoDiRisoluzione = Screen.width / (float) riferimentoResX;
-		//calcolo la dimesione della scritta with questo rapporto
+		//calcolo la dimesione della scritta con questo rapporto
 		font_size = (int)(40* rapportoDiRisoluzione);
 		
 		//imposto lo stile della gui

@@ -53,7 +53,7 @@ public class serpenteController : MonoBehaviour {
 	//l'array dei triangoli finali utilizzati per la costruzione del tessuto
 	private List<GameObject> oggettiTriangoli;
 
-	//Condizioni per evitare double sparo
+	//Condizioni per evitare il doppio sparo
 	public bool toccataLaFine;
 	//Condizione per indurire il tutto
 	public bool tessutoCreato;
@@ -63,7 +63,7 @@ public class serpenteController : MonoBehaviour {
 	//contiene l'area del tessuto creato
 	public float areaPoligono;
 
-	//space
+	//altezza e rotazione iniziali
 	private float altezzaIniziale;
 	private Quaternion rotazioneIniziale;
 
