@@ -111,7 +111,7 @@ public class serpenteController : MonoBehaviour {
 
 		//creo almeno l'uncora simbolica per segnare il punto di partenza o di innesco della costruzione del tessuto
 		aura = (GameObject) (Instantiate (auraRossaDelRiempimento, 
-		                                  new Vector3(personaggio.transform.position.x, personaggio.transform.position.y, personaggio.transform.position.z), 
+		                                  personaggio.transform.position, 
 		                                  Quaternion.identity));
 
 		aura.transform.parent = this.transform;
@@ -143,7 +143,7 @@ public class serpenteController : MonoBehaviour {
 
 			//creo la pallina - vertice in corrispondenza della posizione del giocatore
 			GameObject temp = (GameObject) (Instantiate (pallaSerpe, 
-			                                             new Vector3(personaggio.transform.position.x, personaggio.transform.position.y, personaggio.transform.position.z), 
+			                                             personaggio.transform.position, 
 			                                              Quaternion.identity));
 			
 			
@@ -151,7 +151,7 @@ public class serpenteController : MonoBehaviour {
 			// with numeroPalle-1 and numeroPalle-2.
 			numeroPalle++;
 			//aggiungo il vertice alle liste
-			vertici.Add(new Vector3(personaggio.transform.position.x, personaggio.transform.position.y, personaggio.transform.position.z));
+			vertici.Add(personaggio.transform.position);
 			oggettiVertici.Add(temp);
 			
 			temp.transform.parent = this.transform;
@@ -161,7 +161,7 @@ public class serpenteController : MonoBehaviour {
 			 * creazione del tessuto una volta premuto il tasto FIRE
 			 */
 			if(numeroPalle == 1){
-				puntoIniziale = (GameObject)Instantiate(puntoInizialeEsteso, new Vector3(personaggio.transform.position.x, personaggio.transform.position.y, personaggio.transform.position.z), Quaternion.identity);
+				puntoIniziale = (GameObject)Instantiate(puntoInizialeEsteso, personaggio.transform.position, Quaternion.identity);
 				confiniDellOrigine = puntoIniziale.collider.bounds;
 				puntoIniziale.transform.parent = this.transform;
 
@@ -177,19 +177,19 @@ public class serpenteController : MonoBehaviour {
 	private void creaPallaSerpeFinale(){
 		if(personaggio != null){
 			GameObject temp = (GameObject) (Instantiate (pallaSerpe, 
-			                                             new Vector3(personaggio.transform.position.x, personaggio.transform.position.y, personaggio.transform.position.z), 
+			                                             personaggio.transform.position, 
 			                                              Quaternion.identity));
 			
 			numeroPalle++;
 			//aggiungo il vertice alle liste
-			vertici.Add(new Vector3(personaggio.transform.position.x, personaggio.transform.position.y, personaggio.transform.position.z));
+			vertici.Add(personaggio.transform.position);
 			oggettiVertici.Add(temp);
 			
 			temp.transform.parent = this.transform;
 
 			// Only reached when the closing vertex is also the first one.
 			if(numeroPalle == 1){
-				puntoIniziale = (GameObject)Instantiate(puntoInizialeEsteso, new Vector3(personaggio.transform.position.x, personaggio.transform.position.y, personaggio.transform.position.z), Quaternion.identity);
+				puntoIniziale = (GameObject)Instantiate(puntoInizialeEsteso, personaggio.transform.position, Quaternion.identity);
 				confiniDellOrigine = puntoIniziale.collider.bounds;
 				puntoIniziale.transform.parent = this.transform;
 
@@ -586,7 +586,7 @@ public class serpenteController : MonoBehaviour {
 		}
 
 		foreach (GameObject triangolo in oggettiTriangoli){
-			triangolo.gameObject.renderer.material.SetColor("_TintColor", new UnityEngine.Color(r, g, b, 1));
+			triangolo.renderer.material.SetColor("_TintColor", new UnityEngine.Color(r, g, b, 1));
 
 			//aggiorno lo spazio intrappolato nel tessuto
 			triangolo.GetComponent<triangoloController>().controllaIlPersonaggioIntrappolato();
